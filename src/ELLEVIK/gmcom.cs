@@ -1,0 +1,123 @@
+#region  DataDefine
+namespace ELLEVIK
+{
+#region DataDefine
+
+#region enum
+    // 以下定义应该与 ENUM中定义完全一致
+    public enum SecType
+    {
+        /// <summary>
+        /// SecType values are the integer codes shared with the wire enums; numbers 1 to 5 match
+        /// data.api.SecurityType, so casting between the two keeps the meaning for those values.
+        /// </summary>
+        SEC_TYPE_STOCK = 1,
+        SEC_TYPE_FUND = 2,
+        SEC_TYPE_INDEX = 3,
+        SEC_TYPE_FUTURE = 4,
+        SEC_TYPE_OPTION = 5,
+        /// <summary>
+        /// Value 10 has no counterpart in data.api.SecurityType, so a cast to that enum yields an
+        /// unnamed value rather than failing.
+        /// </summary>
+        SEC_TYPE_CONFUTURE = 10
+    };
+#endregion  // enum
+
+#region DataStructures
+    /// <summary>
+    /// These plain enums carry no wire attributes, so only their numeric values tie them to
+    /// core.api; each value must equal the same-named member there or casts between the two will
+    /// silently change meaning.
+    /// </summary>
+    public enum OrderSide
+    {
+        OrderSide_Unknown = 0,
+        OrderSide_Buy = 1,
+        OrderSide_Sell = 2
+    };
+    public enum OrderType
+    {
+        OrderType_Unknown = 0,
+        OrderType_Limit = 1,
+        OrderType_Market = 2,
+        OrderType_Stop = 3
+    };
+    public enum PositionSide
+    {
+        PositionSide_Unknown = 0,
+        PositionSide_Long = 1,
+        PositionSide_Short = 2
+    };
+    /// <summary>
+    /// Numbering follows core.api.OrderStatus one to one, 0 through 14, with no gaps.
+    /// </summary>
+    public enum OrderStatus
+    {
+        OrderStatus_Unknown = 0,
+        OrderStatus_New = 1,
+        OrderStatus_PartiallyFilled = 2,
+        OrderStatus_Filled = 3,
+        OrderStatus_DoneForDay = 4,
+        OrderStatus_Canceled = 5,
+        OrderStatus_PendingCancel = 6,
+        OrderStatus_Stopped = 7,
+        OrderStatus_Rejected = 8,
+        OrderStatus_Suspended = 9,
+        OrderStatus_PendingNew = 10,
+        OrderStatus_Calculated = 11,
+        OrderStatus_Expired = 12,
+        OrderStatus_AcceptedForBidding = 13,
+        OrderStatus_PendingReplace = 14
+    };
+    public enum PositionEffect
+    {
+        PositionEffect_Unknown = 0,
+        PositionEffect_Open = 1,
+        PositionEffect_Close = 2,
+        PositionEffect_CloseToday = 3,
+        PositionEffect_CloseYesterday = 4
+    };
+    /// <summary>
+    /// Value 9 is unused, and the cancel reasons sit at 101 to 104 after Internal at 999; keep
+    /// these numbers equal to core.api.OrderRejectReason rather than renumbering by position.
+    /// </summary>
+    public enum OrderRejectReason
+    {
+        OrderRejectReason_Unknown=0,
+        OrderRejectReason_RiskRuleCheckFailed=1,
+        OrderRejectReason_NoEnoughCash=2,
+        OrderRejectReason_NoEnoughPosition=3,
+        OrderRejectReason_IllegalAccountId=4,
+        OrderRejectReason_IllegalStrategyId=5,
+        OrderRejectReason_IllegalSymbol=6,
+        OrderRejectReason_IllegalVolume=7,
+        OrderRejectReason_IllegalPrice=8,
+        OrderRejectReason_AccountDisabled=10,
+        OrderRejectReason_AccountDisconnected=11,
+        OrderRejectReason_AccountLoggedout=12,
+        OrderRejectReason_NotInTradingSession=13,
+        OrderRejectReason_OrderTypeNotSupported=14,
+        OrderRejectReason_Throttle=15,
+        OrderRejectReason_SymbolSusppended=16,
+        OrderRejectReason_Internal=999,
+        CancelOrderRejectReason_OrderFinalized=101,
+        CancelOrderRejectReason_UnknownOrder=102,
+        CancelOrderRejectReason_BrokerOption=103,
+		CancelOrderRejectReason_AlreadyInPendingCancel=104
+    };
+    /// <summary>
+    /// Zero means undefined, so a default-initialized mode is neither live nor backtest.
+    /// </summary>
+    public enum StrategyMode
+    {
+        MODE_UNDEF = 0,
+        MODE_LIVE = 1,
+        MODE_BACKTEST = 2
+    };
+#endregion  // DataStructures
+
+#endregion  // DataDefine
+
+}
+#endregion  // DataDefine
