@@ -108,4 +108,17 @@ namespace ELLEVIK
         OrderDuration_GTC = 6, //Good till Cancel，取消前有效
         OrderDuration_GFA = 7, //Good for Auction，X日内有效
     }
+
+    public enum TickTradeType
+    {
+        TickTradeType_Unknown = 0, //未知
+        TickTradeType_DoubleOpen = 1, //双开
+        TickTradeType_DoubleClose = 2, //双平
+        TickTradeType_LongOpen = 3, //多开
+        TickTradeType_ShortOpen = 4, //空开
+        TickTradeType_LongClose = 5, //多平
+        TickTradeType_ShortClose = 6, //空平
+        TickTradeType_LongSwitch = 7, //多换
+        TickTradeType_ShortSwitch = 8, //空换
+    }
 }

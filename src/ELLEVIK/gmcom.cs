@@ -43,6 +43,16 @@ namespace ELLEVIK
         OrderType_Market = 2,
         OrderType_Stop = 3
     };
+    public enum OrderStyle
+    {
+        OrderStyle_Unknown = 0,
+        OrderStyle_Volume = 1,
+        OrderStyle_Value = 2,
+        OrderStyle_Percent = 3,
+        OrderStyle_TargetVolume = 4,
+        OrderStyle_TargetValue = 5,
+        OrderStyle_TargetPercent = 6
+    };
     public enum PositionSide
     {
         PositionSide_Unknown = 0,
@@ -114,6 +124,208 @@ namespace ELLEVIK
         MODE_UNDEF = 0,
         MODE_LIVE = 1,
         MODE_BACKTEST = 2
+    };
+
+    public struct Parameter
+    {
+        public string key;
+        public double value;
+        public double min;
+        public double max;
+        public string name;
+        public string intro;
+        public string group;
+        public bool readonlyFlag;
+    };
+
+    public struct Position
+    {
+        public string accountId;
+        public string accountName;
+        public string symbol;
+        public PositionSide side;
+        public long volume;
+        public long volumeToday;
+        public double vwap;
+        public double amount;
+        public double price;
+        public double fpnl;
+        public double cost;
+        public long orderFrozen;
+        public long orderFrozenToday;
+        public long available;
+        public long availableToday;
+        public double lastPrice;
+        public long lastVolume;
+        public long lastInout;
+        public CashPositionChangeReason changeReason;
+        public string changeEventId;
+        public int hasDividend;
+        public System.DateTime createdAt;
+        public System.DateTime updatedAt;
+    };
+
+    public struct Cash
+    {
+        public string accountId;
+        public string accountName;
+        public int currency;
+        public double nav;
+        public double pnl;
+        public double fpnl;
+        public double frozen;
+        public double orderFrozen;
+        public double available;
+        public double balance;
+        public double cumInout;
+        public double cumTrade;
+        public double cumPnl;
+        public double cumCommission;
+        public double lastTrade;
+        public double lastPnl;
+        public double lastCommission;
+        public double lastInout;
+        public CashPositionChangeReason changeReason;
+        public string changeEventId;
+        public System.DateTime createdAt;
+        public System.DateTime updatedAt;
+    };
+
+    public struct ExecRpt
+    {
+        public string strategyId;
+        public string accountId;
+        public string accountName;
+        public string clOrdId;
+        public string orderId;
+        public string execId;
+        public string symbol;
+        public PositionEffect positionEffect;
+        public OrderSide side;
+        public int ordRejReason;
+        public string ordRejReasonDetail;
+        public ExecType execType;
+        public double price;
+        public long volume;
+        public double amount;
+        public double commission;
+        public double cost;
+        public System.DateTime createdAt;
+    };
+
+    public struct Order
+    {
+        public string strategyId;
+        public string accountId;
+        public string accountName;
+        public string clOrdId;
+        public string orderId;
+        public string exOrdId;
+        public string symbol;
+        public OrderSide side;
+        public PositionEffect positionEffect;
+        public PositionSide positionSide;
+        public OrderType orderType;
+        public OrderDuration orderDuration;
+        public OrderQualifier orderQualifier;
+        public int orderSrc;
+        public OrderStatus status;
+        public int ordRejReason;
+        public string ordRejReasonDetail;
+        public double price;
+        public double stopPrice;
+        public OrderStyle orderStyle;
+        public long volume;
+        public double value;
+        public double percent;
+        public long targetVolume;
+        public double targetValue;
+        public double targetPercent;
+        public long filledVolume;
+        public double filledVwap;
+        public double filledAmount;
+        public double filledCommission;
+        public System.DateTime createdAt;
+        public System.DateTime updatedAt;
+    };
+
+    public struct Bar
+    {
+        public string symbol;
+        public string frequency;
+        public double open;
+        public double high;
+        public double low;
+        public double close;
+        public long volume;
+        public double amount;
+        public long position;
+        public double preClose;
+        public System.DateTime bob;
+        public System.DateTime eob;
+    };
+
+    public struct Tick
+    {
+        public string symbol;
+        public double open;
+        public double high;
+        public double low;
+        public double price;
+        public Quote[] quotes;
+        public long cumVolume;
+        public double cumAmount;
+        public long cumPosition;
+        public long lastVolume;
+        public double lastAmount;
+        public TickTradeType tradeType;
+        public System.DateTime createdAt;
+    };
+
+    /// <summary>
+    /// A class, not a struct: Util checks the quote slots of a Tick for null.
+    /// </summary>
+    public class Quote
+    {
+        public double bidPrice;
+        public long bidVolume;
+        public double askPrice;
+        public long askVolume;
+    };
+
+    public struct Account
+    {
+        public string accountId;
+        public string accountName;
+        public string title;
+        public string intro;
+        public string comment;
+    };
+
+    public struct AccountStatus
+    {
+        public string accountId;
+        public string accountName;
+        public int state;
+        public int errorCode;
+        public string errorMsg;
+    };
+
+    public struct Indicator
+    {
+        public string accountId;
+        public double pnlRatio;
+        public double pnlRatioAnnual;
+        public double sharpRatio;
+        public double maxDrawdown;
+        public double riskRatio;
+        public int openCount;
+        public int closeCount;
+        public int winCount;
+        public int loseCount;
+        public double winRatio;
+        public System.DateTime createdAt;
+        public System.DateTime updatedAt;
     };
 #endregion  // DataStructures
 
