@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using ELLEVIK;
 
 // Drives the engine through NativeMethods as a backtest strategy would: settings, two orders, their

@@ -14,12 +14,14 @@ public class NativeTests
     static void OnEvent(string msg_type, IntPtr data, int data_len)
     {
         if (msg_type != "order_status") return;
-        foreach (core.api.Order p in Util.convert_to_struct<core.api.Orders>(data, data_len).Datas)
-        {
-            var order = new ELLEVIK.Order();
-            Util.protobuf_to_local_order(ref order, p);
-            Received.Add(order);
-        }
+        Received.AddRange(Util.convert_to_struct<core.api.Orders>(data, data_len).Datas.Select(ToLocal));
+    }
+
+    static ELLEVIK.Order ToLocal(core.api.Order p)
+    {
+        var order = new ELLEVIK.Order();
+        Util.protobuf_to_local_order(ref order, p);
+        return order;
     }
 
     static int Place(string symbol, long volume)
@@ -77,12 +79,7 @@ public class NativeTests
         IntPtr res;
         int res_len;
         Assert.Equal(0, NativeMethods.gmi_get_orders_pb(null, 0, out res, out res_len));
-        var locals = Decode(res, res_len).Select(p =>
-        {
-            var order = new ELLEVIK.Order();
-            Util.protobuf_to_local_order(ref order, p);
-            return order;
-        }).ToList();
+        var locals = Decode(res, res_len).Select(ToLocal).ToList();
         Assert.Equal(new[] { "SHSE.600000", "SZSE.000001" }, locals.Select(o => o.symbol));
         Assert.Equal(new[] { 100L, 200L }, locals.Select(o => o.volume));
 
