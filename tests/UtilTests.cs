@@ -38,6 +38,20 @@ public class UtilTests
         Assert.Equal(100, back.Datas[0].Volume);
         Assert.Equal(9.5, back.Datas[1].Price);
         Assert.Equal("v", back.Properties["k"]);
+
+        // A truncated reply throws to the caller, with the decode error inside.
+        byte[] bytes = Util.convert_to_stream(orders).ToArray();
+        IntPtr buf = Marshal.AllocHGlobal(bytes.Length);
+        try
+        {
+            Marshal.Copy(bytes, 0, buf, bytes.Length);
+            var e = Assert.Throws<InvalidOperationException>(() => Util.convert_to_struct<core.api.Orders>(buf, bytes.Length - 1));
+            Assert.NotNull(e.InnerException);
+        }
+        finally
+        {
+            Marshal.FreeHGlobal(buf);
+        }
     }
 
     [Fact]

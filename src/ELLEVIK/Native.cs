@@ -215,7 +215,7 @@ namespace ELLEVIK {
         /// <summary>
         /// Copies a native reply of obj_len bytes and decodes it as protobuf message T. A null
         /// pointer or a non-positive length returns default(T), which is null for message classes,
-        /// so callers must check for null.
+        /// so callers must check for null. A reply that does not decode throws InvalidOperationException.
         /// </summary>
         public static T convert_to_struct<T>(IntPtr obj, int obj_len)
         {
@@ -239,17 +239,15 @@ namespace ELLEVIK {
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
-                // Any decode failure is taken as a sign of concurrent calls into the same native
-                // entry point. The process prints the hint, waits five seconds so the message can
-                // be read, and then exits with -1. No error is returned to the caller.
-                Console.WriteLine("接口调用错误，多线程(进程)调用同一个接口需进行外部加锁！");
-                System.Threading.Thread.Sleep(5000);
-                System.Environment.Exit(-1);
+                // A decode failure is thrown to the caller. Concurrent calls into the same native
+                // entry point are a likely cause, so the hint is the message; the decode error is
+                // the inner exception.
+                throw new InvalidOperationException("接口调用错误，多线程(进程)调用同一个接口需进行外部加锁！", e);
             }
             // This is reached only when the pointer or length check fails. The catch block never
-            // falls through, because Exit does not return.
+            // falls through, because it throws.
             return default(T);
         }
 
