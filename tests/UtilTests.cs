@@ -11,11 +11,17 @@ public class UtilTests
     static T RoundTrip<T>(T msg)
     {
         byte[] bytes = Util.convert_to_stream(msg).ToArray();
+        return Decode<T>(bytes, bytes.Length);
+    }
+
+    // Decodes the first length bytes of a reply held in unmanaged memory.
+    static T Decode<T>(byte[] bytes, int length)
+    {
         IntPtr buf = Marshal.AllocHGlobal(bytes.Length);
         try
         {
             Marshal.Copy(bytes, 0, buf, bytes.Length);
-            return Util.convert_to_struct<T>(buf, bytes.Length);
+            return Util.convert_to_struct<T>(buf, length);
         }
         finally
         {
@@ -41,17 +47,8 @@ public class UtilTests
 
         // A truncated reply throws to the caller, with the decode error inside.
         byte[] bytes = Util.convert_to_stream(orders).ToArray();
-        IntPtr buf = Marshal.AllocHGlobal(bytes.Length);
-        try
-        {
-            Marshal.Copy(bytes, 0, buf, bytes.Length);
-            var e = Assert.Throws<InvalidOperationException>(() => Util.convert_to_struct<core.api.Orders>(buf, bytes.Length - 1));
-            Assert.NotNull(e.InnerException);
-        }
-        finally
-        {
-            Marshal.FreeHGlobal(buf);
-        }
+        var e = Assert.Throws<InvalidOperationException>(() => Decode<core.api.Orders>(bytes, bytes.Length - 1));
+        Assert.NotNull(e.InnerException);
     }
 
     [Fact]
