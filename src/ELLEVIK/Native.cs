@@ -233,9 +233,7 @@ namespace ELLEVIK {
                         // Rewinds the stream after the write. Without this, Deserialize would
                         // start at the end and see no input.
                         ms.Position = 0;
-                        T value = (T)(Serializer.Deserialize<T>(ms));
-                        ms.Dispose();
-                        return value;
+                        return Serializer.Deserialize<T>(ms);
                     }
                 }
             }
@@ -290,9 +288,9 @@ namespace ELLEVIK {
             l_position.available = p_position.Available;
             l_position.availableToday = p_position.AvailableToday;
             l_position.changeEventId = p_position.ChangeEventId;
-            // Enums are converted through int, so values are kept as numbers. A value unknown to
+            // The wire carries enums as ints, so values are kept as numbers. A value unknown to
             // the local enum is kept as an undefined member instead of throwing.
-            l_position.changeReason = (ELLEVIK.CashPositionChangeReason)((int)p_position.ChangeReason);
+            l_position.changeReason = (ELLEVIK.CashPositionChangeReason)p_position.ChangeReason;
             l_position.cost = p_position.Cost;
             // A missing timestamp leaves the target's field unchanged. When a record is reused, it
             // keeps the previous value instead of being reset.
@@ -310,7 +308,7 @@ namespace ELLEVIK {
             l_position.orderFrozen = p_position.OrderFrozen;
             l_position.orderFrozenToday = p_position.OrderFrozenToday;
             l_position.price = p_position.Price;
-            l_position.side = (PositionSide)((int)p_position.Side);
+            l_position.side = (PositionSide)p_position.Side;
             l_position.symbol = p_position.Symbol;
             if (p_position.UpdatedAt != null)
             {
@@ -329,7 +327,7 @@ namespace ELLEVIK {
             l_cash.available = p_cash.Available;
             l_cash.balance = p_cash.Balance;
             l_cash.changeEventId = p_cash.ChangeEventId;
-            l_cash.changeReason = (ELLEVIK.CashPositionChangeReason)((int)p_cash.ChangeReason);
+            l_cash.changeReason = (ELLEVIK.CashPositionChangeReason)p_cash.ChangeReason;
             if (p_cash.CreatedAt != null)
             {
                 l_cash.createdAt = p_cash.CreatedAt.Value.ToLocalTime();
@@ -368,13 +366,13 @@ namespace ELLEVIK {
                 l_execrpt.createdAt = p_execrpt.CreatedAt.Value.ToLocalTime();
             }
             l_execrpt.execId = p_execrpt.ExecId;
-            l_execrpt.execType = (ELLEVIK.ExecType)((int)p_execrpt.ExecType);
+            l_execrpt.execType = (ELLEVIK.ExecType)p_execrpt.ExecType;
             l_execrpt.orderId = p_execrpt.OrderId;
             l_execrpt.ordRejReason = p_execrpt.OrdRejReason;
             l_execrpt.ordRejReasonDetail = p_execrpt.OrdRejReasonDetail;
-            l_execrpt.positionEffect = (PositionEffect)((int)p_execrpt.PositionEffect);
+            l_execrpt.positionEffect = (PositionEffect)p_execrpt.PositionEffect;
             l_execrpt.price = p_execrpt.Price;
-            l_execrpt.side = (OrderSide)((int)p_execrpt.Side);
+            l_execrpt.side = (OrderSide)p_execrpt.Side;
             l_execrpt.strategyId = p_execrpt.StrategyId;
             l_execrpt.symbol = p_execrpt.Symbol;
             l_execrpt.volume = p_execrpt.Volume;
@@ -395,20 +393,20 @@ namespace ELLEVIK {
             l_order.filledCommission = p_order.FilledCommission;
             l_order.filledVolume = p_order.FilledVolume;
             l_order.filledVwap = p_order.FilledVwap;
-            l_order.orderDuration = (OrderDuration)((int)p_order.OrderDuration);
+            l_order.orderDuration = (OrderDuration)p_order.OrderDuration;
             l_order.orderId = p_order.OrderId;
-            l_order.orderQualifier = (OrderQualifier)((int)p_order.OrderQualifier);
+            l_order.orderQualifier = (OrderQualifier)p_order.OrderQualifier;
             l_order.orderSrc = p_order.OrderSrc;
-            l_order.orderStyle = (OrderStyle)((int)p_order.OrderStyle);
-            l_order.orderType = (OrderType)((int)p_order.OrderType);
+            l_order.orderStyle = (OrderStyle)p_order.OrderStyle;
+            l_order.orderType = (OrderType)p_order.OrderType;
             l_order.ordRejReason = p_order.OrdRejReason;
             l_order.ordRejReasonDetail = p_order.OrdRejReasonDetail;
             l_order.percent = p_order.Percent;
-            l_order.positionEffect = (PositionEffect)((int)p_order.PositionEffect);
-            l_order.positionSide = (PositionSide)((int)p_order.PositionSide);
+            l_order.positionEffect = (PositionEffect)p_order.PositionEffect;
+            l_order.positionSide = (PositionSide)p_order.PositionSide;
             l_order.price = p_order.Price;
-            l_order.side = (OrderSide)((int)p_order.Side);
-            l_order.status = (OrderStatus)((int)p_order.Status);
+            l_order.side = (OrderSide)p_order.Side;
+            l_order.status = (OrderStatus)p_order.Status;
             l_order.stopPrice = p_order.StopPrice;
             l_order.strategyId = p_order.StrategyId;
             l_order.symbol = p_order.Symbol;
@@ -485,7 +483,7 @@ namespace ELLEVIK {
                 i += 1;
             }
             l_tick.symbol = p_tick.Symbol;
-            l_tick.tradeType = (TickTradeType)((int)p_tick.TradeType);
+            l_tick.tradeType = (TickTradeType)p_tick.TradeType;
         }
 
 
