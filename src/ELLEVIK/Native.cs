@@ -144,58 +144,58 @@ namespace ELLEVIK {
 
         // fundmental data
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_fundamentals(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_fundamentals(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_fundamentals_n(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_fundamentals_n(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_instruments(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_instruments(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_history_instruments(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_history_instruments(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_instrumentInfos(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_instrumentInfos(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_constituents(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_constituents(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_industry(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_industry(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_concept(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_concept(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_trading_dates(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_trading_dates(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_previous_trading_date(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_previous_trading_date(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_next_trading_date(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_next_trading_date(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_dividends(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_dividends(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_continuous_contracts(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_continuous_contracts(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_parameters_pb(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_parameters_pb(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int gmi_set_symbols_pb(Byte[] req, int req_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_symbols_pb(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_symbols_pb(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_get_positions_pb(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_get_positions_pb(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern int gmi_close_all_positions_pb(Byte[] req, int req_len, out IntPtr es, out int res_len);
+        public static extern int gmi_close_all_positions_pb(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
         /// <summary>
         /// These strings have no MarshalAs attribute, so they use the default ANSI marshalling for
@@ -468,7 +468,7 @@ namespace ELLEVIK {
             {
                 l_tick.quotes = new ELLEVIK.Quote[10];
             }
-            foreach (data.api.Quote l_Quote in p_tick.Quotes)
+            foreach (data.api.Quote p_quote in p_tick.Quotes)
             {
                 // Existing Quote objects are reused and overwritten in place. Levels beyond the
                 // incoming count keep the values from earlier ticks.
@@ -476,10 +476,10 @@ namespace ELLEVIK {
                 {
                     l_tick.quotes[i] = new ELLEVIK.Quote();
                 }
-                l_tick.quotes[i].askPrice = l_Quote.AskP;
-                l_tick.quotes[i].askVolume = l_Quote.AskV;
-                l_tick.quotes[i].bidPrice = l_Quote.BidP;
-                l_tick.quotes[i].bidVolume = l_Quote.BidV;
+                l_tick.quotes[i].askPrice = p_quote.AskP;
+                l_tick.quotes[i].askVolume = p_quote.AskV;
+                l_tick.quotes[i].bidPrice = p_quote.BidP;
+                l_tick.quotes[i].bidVolume = p_quote.BidV;
                 i += 1;
             }
             l_tick.symbol = p_tick.Symbol;
