@@ -61,7 +61,7 @@ namespace ELLEVIK
     }
 
 	/// <summary>
-	/// This looks like the adjust argument of gmi_set_backtest_config, where 0 is the default.
+	/// The adjust argument of gmi_set_backtest_config, where 0 is the default.
 	/// </summary>
 	public enum Adjust
     {

@@ -142,7 +142,7 @@ namespace ELLEVIK {
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int gmi_history_bars_n_pb(Byte[] req, int req_len, out IntPtr res, out int res_len);
 
-        // fundmental data
+        // fundamental data
         [DllImport("ellevik.dll", CallingConvention = CallingConvention.Cdecl)]
         public static extern int gmi_get_fundamentals(Byte[] req, int req_len, out IntPtr res, out int res_len);
 

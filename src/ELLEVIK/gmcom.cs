@@ -1,16 +1,15 @@
-#region  DataDefine
 namespace ELLEVIK
 {
 #region DataDefine
 
 #region enum
     // 以下定义应该与 ENUM中定义完全一致
+    /// <summary>
+    /// SecType values are the integer codes shared with the wire enums; numbers 1 to 5 match
+    /// data.api.SecurityType, so casting between the two keeps the meaning for those values.
+    /// </summary>
     public enum SecType
     {
-        /// <summary>
-        /// SecType values are the integer codes shared with the wire enums; numbers 1 to 5 match
-        /// data.api.SecurityType, so casting between the two keeps the meaning for those values.
-        /// </summary>
         SEC_TYPE_STOCK = 1,
         SEC_TYPE_FUND = 2,
         SEC_TYPE_INDEX = 3,
@@ -332,4 +331,3 @@ namespace ELLEVIK
 #endregion  // DataDefine
 
 }
-#endregion  // DataDefine

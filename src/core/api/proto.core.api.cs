@@ -1,4 +1,3 @@
-using core.api;
 namespace core.api
 {
     /// <summary>
@@ -115,8 +114,7 @@ namespace core.api
     }
 
     /// <summary>
-    /// Duration has no counterpart in ELLEVIK, so it is only ever exchanged through this tagged
-    /// form.
+    /// Values match ELLEVIK.OrderDuration, which Util converts to by number.
     /// </summary>
     [global::ProtoBuf.ProtoContract()]
     public enum OrderDuration
@@ -148,8 +146,7 @@ namespace core.api
     }
 
     /// <summary>
-    /// Like duration, the qualifier is defined only here; Unknown at zero is what an unset field
-    /// decodes to.
+    /// Values match ELLEVIK.OrderQualifier; Unknown at zero is what an unset field decodes to.
     /// </summary>
     [global::ProtoBuf.ProtoContract()]
     public enum OrderQualifier
@@ -256,7 +253,7 @@ namespace core.api
 
     /// <summary>
     /// The Target styles at 4 to 6 mirror the plain styles at 1 to 3; each pair differs only in
-    /// whether the amount is a change or a final holding, going by the names.
+    /// whether the amount is a change or a final holding.
     /// </summary>
     [global::ProtoBuf.ProtoContract()]
     public enum OrderStyle

@@ -1,4 +1,3 @@
-using data.api;
 namespace data.api
 {
     /// <summary>
