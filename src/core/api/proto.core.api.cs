@@ -114,7 +114,7 @@ namespace core.api
     }
 
     /// <summary>
-    /// Values match ELLEVIK.OrderDuration, which Util converts to by number.
+    /// Values match ELLEVIK.OrderDuration.
     /// </summary>
     [global::ProtoBuf.ProtoContract()]
     public enum OrderDuration
